@@ -980,6 +980,87 @@ namespace TaltaVel
             }
 
         }
+        /// <summary>
+        /// Sheet-writing threads of xuatdulieuExcel2. Each writes its own dataexcel table into the
+        /// sheet of excelWorkbook named tenbang, in the layout XuatdulieuExcel uses: the title in
+        /// cell (1,1) and DataTable row i on sheet row i + 2, every value as text.
+        /// </summary>
+        public void ghidlvaosheet(object tenbang, DataTable dataTable)
+        {
+            EXCEL.Worksheet xlWorkSheet = (EXCEL.Worksheet)excelWorkbook.Worksheets[tenbang];
+            xlWorkSheet.Cells[1, 1] = "TABLE: " + tenbang;
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                for (int j = 0; j < dataTable.Columns.Count; j++)
+                {
+                    xlWorkSheet.Cells[i + 2, j + 1] = dataTable.Rows[i].ItemArray[j].ToString();
+                }
+            }
+        }
+        public void ghidlvaosheetplcase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.plcase);
+        }
+        public void ghidlvaosheetplcomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.plcomb);
+        }
+        public void ghidlvaosheetstorydrifcase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.cvtangcase);
+        }
+        public void ghidlvaosheetstorydrifcomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.cvtangcomb);
+        }
+        public void ghidlvaosheetbeamcase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.beamcase);
+        }
+        public void ghidlvaosheetbeamcomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.beamcomb);
+        }
+        public void ghidlvaosheetbreaccase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.breaccase);
+        }
+        public void ghidlvaosheetbreaccomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.breaccomb);
+        }
+        public void ghidlvaosheetcolumncase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.columncase);
+        }
+        public void ghidlvaosheetcolumncomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.columncomb);
+        }
+        public void ghidlvaosheetpiercase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.piercase);
+        }
+        public void ghidlvaosheetpiercomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.piercomb);
+        }
+        public void ghidlvaosheetspancase(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.spancase);
+        }
+        public void ghidlvaosheetspancomb(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.spancomb);
+        }
+        public void ghidlvaosheettkdam(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.tkdam);
+        }
+        public void ghidlvaosheettkcot(object tenbang)
+        {
+            ghidlvaosheet(tenbang, dataTableExcel.tkcot);
+        }
         #endregion
         #region hàm ghi file text
         public bool IsNumber(string pText)
@@ -3004,7 +3085,7 @@ namespace TaltaVel
             if (Filename_open != "")
             {
                 string[] words = null;
-                words = Filename_open.Split('\\');
+                words = Filename_open.Split('\\', '/');
                 Filename_ghitext = words[0];
                 for (int i = 1; i < words.Length - 1; i++)
                 {
@@ -3081,7 +3162,7 @@ namespace TaltaVel
                     // "Tower". Only the part before the first dot is kept, so "Tower.v2.edb" also
                     // gives "Tower".
                     string[] words = null;
-                    words = Filename_open.Split('\\');
+                    words = Filename_open.Split('\\', '/');
                     Filename_ghitext = words[0];
                     for (int i = 1; i < words.Length - 1; i++)
                     {
@@ -3135,7 +3216,7 @@ namespace TaltaVel
             if (Filename_open != "")
             {
                 string[] words = null;
-                words = Filename_open.Split('\\');
+                words = Filename_open.Split('\\', '/');
                 Filename_ghitext = words[0];
                 for (int i = 1; i < words.Length - 1; i++)
                 {
