@@ -116,6 +116,10 @@ namespace TaltaVel.Tests
         public void Dispose()
         {
             dongHop.Stop();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                f.Dispose();
+            }
             Form.Dispose();
             File.Delete(Path.Combine(ThuMucExe, "TaltaVel.dat"));
             unlink(DauCaiDat);
