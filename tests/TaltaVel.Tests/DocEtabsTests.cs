@@ -54,21 +54,16 @@ namespace TaltaVel.Tests
                 Dictionary<string, int> soDong = new Dictionary<string, int>();
                 foreach (string ten in bang.Items.Cast<string>().ToList())
                 {
-                    bang.SelectedItem = ten;
-                    Application.DoEvents();
-                    soDong[ten] = p.Luoi().Count;
+                    soDong[ten] = p.HienBang(ten).Count;
                 }
                 // Beam: 5 stations x 2 loads; brace: 3 stations give picks 0, 0, 1, 1, 2; column:
                 // first and last station; joints 10 and 11 only; pier on two stories, two locations.
                 Assert.Equal(new[] { 2, 2, 10, 10, 10, 10, 4, 4, 8, 8, 4, 4, 6, 6, 4, 4, 3, 2 }, bang.Items.Cast<string>().Select(t => soDong[t]));
 
-                bang.SelectedItem = "BeamForceCase";
-                Application.DoEvents();
-                Assert.Equal(new[] { "Story2", "B1", "1", "Dead", "0.00", "0.00", "3.00", "0.00", "0.01", "0.00", "-3.00", "1-1", "0.00", "" }, p.Luoi()[0]);
-                bang.SelectedItem = "Concrete Column Summary - ACI 318-14";
-                Application.DoEvents();
-                Assert.Equal(new[] { "Design", "Check" }, p.Luoi().Select(r => r[5]));
-                Assert.Equal("C400X400", p.Luoi()[0][3]);
+                Assert.Equal(new[] { "Story2", "B1", "1", "Dead", "0.00", "0.00", "3.00", "0.00", "0.01", "0.00", "-3.00", "1-1", "0.00", "" }, p.HienBang("BeamForceCase")[0]);
+                List<string[]> cot = p.HienBang("Concrete Column Summary - ACI 318-14");
+                Assert.Equal(new[] { "Design", "Check" }, cot.Select(r => r[5]));
+                Assert.Equal("C400X400", cot[0][3]);
             }
         }
 
@@ -126,11 +121,8 @@ namespace TaltaVel.Tests
                 "PierForce; S3; P2; Dead; Top; 4; 0; 0; 0; 0; 0",
                 "PierForce; S2; P3; Live; Top; 5; 0; 0; 0; 0; 0")))
             {
-                ComboBox bang = p.Dk<ComboBox>("cmbtenbang");
-                bang.SelectedItem = "PierForceCase";
-                Application.DoEvents();
                 Assert.Equal(new[] { "S3 P1 1.00", "S3 P1 2.00", "S3 P2 4.00", "S2 P1 3.00" },
-                    p.Luoi().Select(r => r[0] + " " + r[1] + " " + r[4]));
+                    p.HienBang("PierForceCase").Select(r => r[0] + " " + r[1] + " " + r[4]));
             }
         }
 
@@ -145,10 +137,7 @@ namespace TaltaVel.Tests
                 "JointReaction; D; Dead; 0; 0; 0; 0; 0; 0",
                 "JointReaction; D; Live; 0; 0; 5; 0; 0; 0")))
             {
-                ComboBox bang = p.Dk<ComboBox>("cmbtenbang");
-                bang.SelectedItem = "JointReactionsCase";
-                Application.DoEvents();
-                Assert.Equal(new[] { "A Dead", "B Dead" }, p.Luoi().Select(r => r[2] + " " + r[3]));
+                Assert.Equal(new[] { "A Dead", "B Dead" }, p.HienBang("JointReactionsCase").Select(r => r[2] + " " + r[3]));
             }
         }
     }

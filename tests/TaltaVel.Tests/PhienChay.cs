@@ -101,9 +101,11 @@ namespace TaltaVel.Tests
             }
         }
 
-        /// <summary>Rows of the grid, each as its cell texts.</summary>
-        public List<string[]> Luoi()
+        /// <summary>Chooses a table in the table box; gives the grid's rows, each as its cell texts.</summary>
+        public List<string[]> HienBang(string ten)
         {
+            Dk<ComboBox>("cmbtenbang").SelectedItem = ten;
+            Application.DoEvents();
             return Dk<DataGridView>("stgdulieu").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                 .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToList();
         }
