@@ -421,8 +421,8 @@ namespace TaltaVel
             dataTable.Columns.Add("At Torsion");
             dataTable.Columns.Add("Warrings");
             dataTable.Columns.Add("Errors");
-            dataTable.Rows.Add(new object[] { "Story", "Label", "Unique Name", "Design Section", "Station", "As Top Combo", "As,min Top", "As Top", "As Bottom Combo", "As,min Bottom", "As, Bottom", "V Combo", "At Shear", "Torsion Long Combo", "Al Torsion", "Torsion Tran Combo", "At Torsion", "Warrings", "Errors" });
-            dataTable.Rows.Add(new object[] { "", "", "", "", "m", "", "", "m2", "m2", "", "m2", "m2", "", "m2/m", "", "m2", "m2/m", "", "" });
+            dataTable.Rows.Add(new object[] { "Story", "Label", "Unique Name", "Design Section", "Station", "Status", "As Top Combo", "As,min Top", "As Top", "As Bottom Combo", "As,min Bottom", "As, Bottom", "V Combo", "At Shear", "Torsion Long Combo", "Al Torsion", "Torsion Tran Combo", "At Torsion", "Warrings", "Errors" });
+            dataTable.Rows.Add(new object[] { "", "", "", "", "m", "", "", "m2", "m2", "", "m2", "m2", "", "m2/m", "", "m2", "", "m2/m", "", "" });
             if (StoryEtab.NumberStories > 0)
             {
                 for (int i = cstd; i <= cstc; i++)
@@ -441,7 +441,7 @@ namespace TaltaVel
                                 // 0.000314 would read "0.00" at two decimals and reads
                                 // "0.00031400" here. The status text and the zero minimum areas
                                 // are fixed values, not read from the model.
-                                dataTable.Rows.Add(new object[] { vitricauhinh.Tentang, vitricauhinh.Tenlable, vitricauhinh.TenUnique, vitricauhinh.PropName, string.Format("{0:0.00}", vitricauhinh.TSdesignBeam.Location[j]), "No Message", vitricauhinh.TSdesignBeam.TopCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TopArea[j]), vitricauhinh.TSdesignBeam.BotCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.BotArea[j]), vitricauhinh.TSdesignBeam.VMajorCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.VMajorArea[j]), vitricauhinh.TSdesignBeam.TLCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TLArea[j]), vitricauhinh.TSdesignBeam.TLCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TLArea[j]), vitricauhinh.TSdesignBeam.WarningSummary[j], vitricauhinh.TSdesignBeam.ErrorSummary[j] });
+                                dataTable.Rows.Add(new object[] { vitricauhinh.Tentang, vitricauhinh.Tenlable, vitricauhinh.TenUnique, vitricauhinh.PropName, string.Format("{0:0.00}", vitricauhinh.TSdesignBeam.Location[j]), "No Message", vitricauhinh.TSdesignBeam.TopCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TopArea[j]), vitricauhinh.TSdesignBeam.BotCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.BotArea[j]), vitricauhinh.TSdesignBeam.VMajorCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.VMajorArea[j]), vitricauhinh.TSdesignBeam.TLCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TLArea[j]), vitricauhinh.TSdesignBeam.TTCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TTArea[j]), vitricauhinh.TSdesignBeam.WarningSummary[j], vitricauhinh.TSdesignBeam.ErrorSummary[j] });
                             }
                         }
                     }
@@ -2720,7 +2720,7 @@ namespace TaltaVel
                         {
                             for (int j = 0; j <= vitricauhinh.TSdesignBeam.Location.Length - 1; j++)
                             {
-                                stgdulieu.Rows.Add(new object[] { vitricauhinh.Tentang, vitricauhinh.Tenlable, vitricauhinh.TenUnique, vitricauhinh.PropName, string.Format("{0:0.00}", vitricauhinh.TSdesignBeam.Location[j]), "No Message", vitricauhinh.TSdesignBeam.TopCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TopArea[j]), vitricauhinh.TSdesignBeam.BotCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.BotArea[j]), vitricauhinh.TSdesignBeam.VMajorCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.VMajorArea[j]), vitricauhinh.TSdesignBeam.TLCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TLArea[j]), vitricauhinh.TSdesignBeam.TLCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TLArea[j]), vitricauhinh.TSdesignBeam.WarningSummary[j], vitricauhinh.TSdesignBeam.ErrorSummary[j] });
+                                stgdulieu.Rows.Add(new object[] { vitricauhinh.Tentang, vitricauhinh.Tenlable, vitricauhinh.TenUnique, vitricauhinh.PropName, string.Format("{0:0.00}", vitricauhinh.TSdesignBeam.Location[j]), "No Message", vitricauhinh.TSdesignBeam.TopCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TopArea[j]), vitricauhinh.TSdesignBeam.BotCombo[j], 0, string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.BotArea[j]), vitricauhinh.TSdesignBeam.VMajorCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.VMajorArea[j]), vitricauhinh.TSdesignBeam.TLCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TLArea[j]), vitricauhinh.TSdesignBeam.TTCombo[j], string.Format("{0:0.00000000}", vitricauhinh.TSdesignBeam.TTArea[j]), vitricauhinh.TSdesignBeam.WarningSummary[j], vitricauhinh.TSdesignBeam.ErrorSummary[j] });
                                 lbthongbao.Text = "Kết quả thiết kế dầm:" + vitricauhinh.PropName + ", vị trí:" + vitricauhinh.TSdesignBeam.Location[j] + ", " + StoryEtab.StoryNames[i];
                                 Application.DoEvents();
                             }

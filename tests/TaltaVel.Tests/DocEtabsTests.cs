@@ -64,6 +64,8 @@ namespace TaltaVel.Tests
                 List<string[]> cot = p.HienBang("Concrete Column Summary - ACI 318-14");
                 Assert.Equal(new[] { "Design", "Check" }, cot.Select(r => r[5]));
                 Assert.Equal("C400X400", cot[0][3]);
+                // The transverse torsion combination and area are the model's own, not the longitudinal ones.
+                Assert.Equal(new[] { "COMB1", "0.00000000", "COMB2", "0.00007000" }, p.HienBang("Concrete Beam Summary - ACI 318-14")[1].Skip(14).Take(4));
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -50,6 +51,11 @@ namespace TaltaVel.Tests
                     "TABLE: SpandrelForceCase ; 6 ; 10", "TABLE: SpandrelForceCombo ; 2 ; 10", "TABLE: JointReactionsCase ; 5 ; 10",
                     "TABLE: JointReactionsCombo ; 5 ; 10", "TABLE: Concrete Beam Summary ; 5 ; 20", "TABLE: Concrete Column Summary ; 4 ; 19",
                 }, File.ReadLines(duongDan).Where(l => l.StartsWith("TABLE: ")));
+                // Each beam design name and unit stands above its own value, read at the middle station.
+                string[][] dam = File.ReadLines(duongDan).SkipWhile(l => !l.StartsWith("TABLE: Concrete Beam Summary")).Skip(1).Take(4)
+                    .Select(l => l.Split(new[] { "; " }, StringSplitOptions.None)).ToArray();
+                Assert.Equal(new[] { "Status  No Message", "As Top Combo  COMB1", "Torsion Tran Combo  COMB2", "At Torsion m2/m 0.00007000" },
+                    new[] { 5, 6, 16, 17 }.Select(k => dam[0][k] + " " + dam[1][k] + " " + dam[3][k]));
             }
         }
 
