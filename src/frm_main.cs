@@ -1649,6 +1649,10 @@ namespace TaltaVel
             ret = SapModel.SetPresentUnits(units);
             ret = SapModel.Story.GetStories(ref StoryEtab.NumberStories, ref StoryEtab.StoryNames, ref StoryEtab.StoryElevations, ref StoryEtab.StoryHeights, ref StoryEtab.IsMasterStory, ref StoryEtab.SimilarToStory, ref StoryEtab.SpliceAbove, ref StoryEtab.SpliceHeight);
             cmbtenbang.Items.Clear();
+            // Each read starts from empty lists, so reading again repeats no story, case or table.
+            tenbangExcel.Clear();
+            cmbtang1.Items.Clear();
+            cmbtang2.Items.Clear();
             stgdulieu.ColumnCount = 0;
             if (ret == 0)
             {
@@ -1662,16 +1666,16 @@ namespace TaltaVel
                         cmbtang1.Items.Add(StoryEtab.StoryNames[i]);
                         cmbtang2.Items.Add(StoryEtab.StoryNames[i]);
                     }
+                    // Setting Text to the text of an item selects that item, so by default the range runs
+                    // from the first story to the last.
+                    cmbtang1.Text = StoryEtab.StoryNames[0];
+                    cmbtang2.Text = StoryEtab.StoryNames[StoryEtab.StoryNames.Length - 1];
                 }
             }
             else
             {
                 MessageBox.Show("Kết nối không thành công!");
             }
-            // Setting Text to the text of an item selects that item, so by default the range runs
-            // from the first story to the last.
-            cmbtang1.Text = StoryEtab.StoryNames[0];
-            cmbtang2.Text = StoryEtab.StoryNames[StoryEtab.StoryNames.Length - 1];
         }
 
         /// <summary>
@@ -1683,6 +1687,7 @@ namespace TaltaVel
         {
             //***********************kiểm tra kiểu trường hợp tải *******************
             //khai báo biến kiểm tra kiểu trưởng hợp tải
+            mangtenTHtaiLuu.Clear();
             ret = SapModel.LoadCases.GetNameList(ref SLTHTaiCaseFULL, ref MangTenTHTaiFULL);
             if (SLTHTaiCaseFULL > 0)
             {
@@ -1735,6 +1740,10 @@ namespace TaltaVel
         public void docdulieuthanh()
         {
             SLPhanTuThanh = 0;
+            Tenthanh_Unique.Clear();
+            TenThanh_Label.Clear();
+            TenThanh_Story.Clear();
+            DsNoiLucThanh.Clear();
             frmtientrinh.ProgessbarValueMin();
             ret = SapModel.FrameObj.GetLabelNameList(ref SLPhanTuThanhFULL, ref TenThanh_UniqueFULL, ref TenThanh_LabelFULL, ref TenThanh_StoryFULL);
             if (SLPhanTuThanhFULL > 0)
@@ -1891,6 +1900,7 @@ namespace TaltaVel
             eItemTypeElm eItemTypeElm1 = eItemTypeElm.GroupElm;
             eItemTypeElm eItemTypeElm2 = eItemTypeElm.ObjectElm;
             ThongSoBaseReaction ketqua = new ThongSoBaseReaction();
+            phanlucnut.Clear();
             if (mangtenTHtaiLuu != null)
             {
                 // Only the first kept load case decides which joints count as supports.
@@ -1958,6 +1968,7 @@ namespace TaltaVel
             {
                 docdulieuthanh();
             }
+            DuLieuDesignEtab = new ArrDesignEtab();
             //***********************Thiết kế dầm cột*****************************
             frmtientrinh.ProgessbarValueMin();
             foreach (ArrDsNoiLucThanh PT in DsNoiLucThanh)
@@ -2111,7 +2122,7 @@ namespace TaltaVel
 
             }
 
-            if (DsNoiLucPier.NoiLucCombo != null)
+            if (DsNoiLucPier.NoiLucCombo != null && DsNoiLucPier.NoiLucCombo.Count > 0)
             {
                 //lọc vách toàn bộ file
                 for (int j = 0; j <= DsNoiLucPier.NoiLucCombo[0].NumberResults - 1; j++)
@@ -2260,7 +2271,7 @@ namespace TaltaVel
 
             }
 
-            if (DsNoiLucSpandrel.NoiLucCombo != null)
+            if (DsNoiLucSpandrel.NoiLucCombo != null && DsNoiLucSpandrel.NoiLucCombo.Count > 0)
             {
                 //lọc vách toàn bộ file
                 for (int j = 0; j <= DsNoiLucSpandrel.NoiLucCombo[0].NumberResults - 1; j++)
@@ -2338,6 +2349,12 @@ namespace TaltaVel
         public void DocDuLieuNoiLucPierSpandrel()
         {
             //***********************Đọc data nội lực vách*****************************
+            DsNoiLucPier = new ArrDsNoiLucPierSpandrel();
+            DsNoiLucSpandrel = new ArrDsNoiLucPierSpandrel();
+            DsStoryPier.Clear();
+            DsStoryPierCombo.Clear();
+            DsStorySpandrel.Clear();
+            DsStorySpandrelCombo.Clear();
             frmtientrinh.ProgessbarValueMin();
             frmtientrinh.captionLable2("Nội lực vách");
             //lấy tên pier
@@ -2427,6 +2444,8 @@ namespace TaltaVel
         /// </summary>
         public void docbangstorydrif()
         {
+            chuyenvilechtang.Clear();
+            chuyenvilechtangComb.Clear();
             foreach (string THT in mangtenTHtaiLuu)
             {
                 ret = SapModel.Results.Setup.DeselectAllCasesAndCombosForOutput();
@@ -2906,7 +2925,7 @@ namespace TaltaVel
             {
                 FileStream files = new FileStream(path + "\\TaltaVel.dat", FileMode.Open);
                 StreamReader reader = new StreamReader(files, Encoding.UTF8);
-                Filename_open = reader.ReadLine();
+                Filename_open = reader.ReadLine() ?? "";
                 reader.Close();
             }
             //kiểm tra etabs có cài đặt hay không
@@ -3150,7 +3169,7 @@ namespace TaltaVel
                     frmtientrinh.captionLable1("Đọc dữ liệu thiết kế dầm, cột");
                     DocThietKeDamCot();
                     frmtientrinh.ProgessbarValueMax();
-                    frmtientrinh.Close();
+                    frmtientrinh.Hide();
                     // All load cases start selected, so an export right after reading includes
                     // every case. Combinations start unselected.
                     for (int i = 0; i < lsttaitrong.Items.Count; i++)

@@ -70,6 +70,36 @@ namespace TaltaVel.Tests
         }
 
         [Fact]
+        public void DocLaiChoCungDuLieuNhuLanDau()
+        {
+            using (PhienChay p = PhienChay.DaDoc())
+            {
+                ComboBox bang = p.Dk<ComboBox>("cmbtenbang");
+                List<string> ten = bang.Items.Cast<string>().ToList();
+                List<string> tenbangExcel = p.Truong<List<string>>("tenbangExcel").ToList();
+                List<List<string[]>> lanDau = ten.Select(t => p.HienBang(t)).ToList();
+                p.Bam("btndocdulieu");
+                Assert.Equal(new[] { "Dead", "Live" }, p.Dk<ListBox>("lsttaitrong").Items.Cast<string>());
+                Assert.Equal(3, p.Dk<ComboBox>("cmbtang1").Items.Count);
+                Assert.Equal(ten, bang.Items.Cast<string>());
+                Assert.Equal(tenbangExcel, p.Truong<List<string>>("tenbangExcel"));
+                Assert.Equal(lanDau, ten.Select(t => p.HienBang(t)));
+            }
+        }
+
+        [Fact]
+        public void VachVaSpandrelDocDuocKhiKhongCoToHop()
+        {
+            string mau = Path.Combine(Path.GetDirectoryName(typeof(frm_main).Assembly.Location), "Sample.edb");
+            using (PhienChay p = PhienChay.DaDoc(string.Join("\n", File.ReadAllLines(mau).Where(l => !l.Contains("COMB")))))
+            {
+                Assert.Equal(8, p.HienBang("PierForceCase").Count);
+                Assert.Equal(4, p.HienBang("SpandrelForceCase").Count);
+                Assert.Empty(p.HienBang("PierForceCombo"));
+            }
+        }
+
+        [Fact]
         public void ThoatDongEtabsVaCuaSo()
         {
             using (PhienChay p = new PhienChay())
